@@ -61,10 +61,9 @@ namespace SendAttachMail
             {
                 return ((Contact)InnerList[Index]);
             }
-            // The setter is empty, so assigning through the indexer changes nothing.
             set
             {
-
+                InnerList[Index] = value;
             }
         }
     }

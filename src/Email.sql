@@ -1,0 +1,9 @@
+CREATE TABLE Contacts (fldid INTEGER PRIMARY KEY AUTOINCREMENT, Fname TEXT, Email TEXT, Active INTEGER, Groupid INTEGER);
+CREATE TABLE Grouptbl (fldid INTEGER PRIMARY KEY AUTOINCREMENT, groupName TEXT);
+CREATE TABLE Favorites (fldid INTEGER PRIMARY KEY AUTOINCREMENT, Fname TEXT, Email TEXT);
+CREATE TABLE BatchFPath (TagKey INTEGER, FPath TEXT, Size INTEGER);
+CREATE TABLE TransMails (FileTag INTEGER, Ename TEXT, Email TEXT);
+CREATE TABLE LimitingSize (SizeL DOUBLE);
+CREATE TABLE LastValue (ParamterType TEXT, LastValueStr TEXT);
+INSERT INTO LimitingSize (SizeL) VALUES (0);
+INSERT INTO LastValue (ParamterType, LastValueStr) VALUES ('SentItems', '1');
