@@ -124,12 +124,18 @@ namespace System.Data.OleDb
 
         public object this[int index]
         {
-            get { return ((object[])rows[row])[index]; }
+            get
+            {
+                return ((object[])rows[row])[index];
+            }
         }
 
         public object this[string name]
         {
-            get { return this[names.IndexOf(name.ToLowerInvariant())]; }
+            get
+            {
+                return this[names.IndexOf(name.ToLowerInvariant())];
+            }
         }
 
         public void Close()
