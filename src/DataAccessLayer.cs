@@ -24,8 +24,10 @@ namespace SendAttachMail
        {
             
            
-           // Each call creates a new connection to Email.mdb in the startup folder, replacing the
-           // previous field value without closing it.
+           // Each call creates a new connection to Email.mdb in the startup folder, closing the
+           // previous one first, which a query that threw has left open.
+           if (con != null)
+               con.Close();
            con = new OleDbConnection("Jet OLEDB:Global Partial Bulk Ops=2;Jet OLEDB:Registry Path=;Jet OLEDB:Database Locking Mode=1;Jet OLEDB:Database Password=;Data Source=" + FPath + "\\Email.mdb;Password=;Jet OLEDB:Engine Type=5;Jet OLEDB:Global Bulk Transactions=1;Provider=Microsoft.Jet.OLEDB.4.0;Jet OLEDB:System database=;Jet OLEDB:SFP=False;Extended Properties=;Mode=Share Deny None;Jet OLEDB:New Database Password=;Jet OLEDB:Create System Database=False;Jet OLEDB:Don't Copy Locale on Compact=False;Jet OLEDB:Compact Without Replica Repair=False;User ID=Admin;Jet OLEDB:Encrypt Database=False");
            con.Open();
 
@@ -157,7 +159,7 @@ namespace SendAttachMail
 
        /// <summary>
        /// Returns a flat list of alternating name and email, and also inserts the first match into
-       /// Favorites as a side effect.
+       /// Favorites as a side effect; with no match the list is empty and nothing is inserted.
        /// </summary>
        public ArrayList GetFnameRemail(string Name)
        {
@@ -177,13 +179,14 @@ namespace SendAttachMail
            }
            reader.Close();
 
-           cmd.CommandText = "Insert into Favorites (Fname,Email) values(?,?)";
-           cmd.Parameters.Clear();
-           // With no matching contact arr is empty and this indexing throws before anything is
-           // inserted.
-           cmd.Parameters.AddWithValue("?", arr[0].ToString());
-           cmd.Parameters.AddWithValue("?", arr[1].ToString());
-           cmd.ExecuteNonQuery();
+           if (arr.Count > 0)
+           {
+               cmd.CommandText = "Insert into Favorites (Fname,Email) values(?,?)";
+               cmd.Parameters.Clear();
+               cmd.Parameters.AddWithValue("?", arr[0].ToString());
+               cmd.Parameters.AddWithValue("?", arr[1].ToString());
+               cmd.ExecuteNonQuery();
+           }
 
            close();       
            reader.Close();
@@ -424,9 +427,9 @@ namespace SendAttachMail
            cmd = new OleDbCommand();
            open();
            cmd.Connection = con;
-           // The double is formatted with the current culture; a decimal comma would break this
-           // SQL. Every row of LimitingSize is updated.
-           cmd.CommandText = "update LimitingSize set SizeL=" + size;
+           // Every row of LimitingSize is updated.
+           cmd.CommandText = "update LimitingSize set SizeL=?";
+           cmd.Parameters.AddWithValue("?", size);
            cmd.ExecuteNonQuery();
            close(); 
 
@@ -497,9 +500,8 @@ namespace SendAttachMail
 
        public string[] GetEname()
        {
-           // The count covers all names in TransMails, while the following query keeps only names
-           // with a matching BatchFPath row. The array can therefore have trailing nulls.
-           string sql = "select count(*)  from ( SELECT TransMails.Ename FROM TransMails group by Ename) ";
+           // The count keeps, as the following query does, only names with a matching BatchFPath row.
+           string sql = "select count(*)  from ( SELECT TransMails.Ename FROM TransMails INNER JOIN BatchFPath ON TransMails.FileTag=BatchFPath.TagKey  group by TransMails.Ename) ";
            int Count2Reader = CountReader(sql); 
            cmd=new OleDbCommand() ;
             int k = 0;

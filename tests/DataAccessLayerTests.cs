@@ -1,5 +1,7 @@
 using System;
 using System.Collections;
+using System.Globalization;
+using System.Threading;
 using SendAttachMail;
 using Xunit;
 
@@ -80,7 +82,8 @@ public class DataAccessLayerTests
         Assert.Equal(new object[] { "Ann", "ann@example.com" }, dal.GetFnameRemail("Ann").ToArray());
         dal.GetFnameRemail("Bob");
         Assert.Equal("Ann,Bob", Join(dal.GetFavorite(), 0));
-        Assert.Throws<ArgumentOutOfRangeException>(() => dal.GetFnameRemail("Nobody"));
+        Assert.Empty(dal.GetFnameRemail("Nobody"));
+        Assert.Equal("Ann,Bob", Join(dal.GetFavorite(), 0));
 
         dal.DeleteFavorites(int.Parse(((string[])dal.GetFavorite()[0])[2]));
         Assert.Equal("Bob", Join(dal.GetFavorite(), 0));
@@ -124,6 +127,10 @@ public class DataAccessLayerTests
         Assert.Empty(dal.ShowChecked("2"));
         dal.DeleteEname("Ann");
         Assert.False(dal.CheckTransMails());
+
+        // No file has the tag 9, so Bob has nothing to be sent.
+        dal.AddTranCheck(new[] { "Bob" }, "9");
+        Assert.Empty(dal.GetEname());
     }
 
     [Fact]
@@ -131,6 +138,17 @@ public class DataAccessLayerTests
     {
         dal.UpdateLimitingSize(2.5);
         Assert.Equal(2.5, dal.SizeLimit());
+        CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            dal.UpdateLimitingSize(1.5);
+        }
+        finally
+        {
+            Thread.CurrentThread.CurrentCulture = culture;
+        }
+        Assert.Equal(1.5, dal.SizeLimit());
 
         dal.SetLvalues("SentItems", "0");
         Assert.Equal("0", dal.GetLvalues("SentItems"));
