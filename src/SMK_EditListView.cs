@@ -133,7 +133,7 @@ namespace SendAttachMail
                      {
 
                             // Strict bounds mean a click exactly on a column border matches no
-                            // column, and subItemSelected keeps its previous value.
+                            // column.
                             if (X1 > StartX && X1 < EndX)
                             {
                                    subItemSelected = i;
@@ -143,8 +143,10 @@ namespace SendAttachMail
                             if (i + 1 < this.Columns.Count)
                                    EndX += this.Columns[i + 1].Width;
                      }
-                     // li comes from SMKMouseDown; a double-click on empty space leaves it null
-                     // and these lines throw.
+                     // li comes from SMKMouseDown and is null over empty space. A double-click
+                     // there, on a column border or right of the last column opens nothing.
+                     if (li == null || X1 <= StartX || X1 >= EndX)
+                            return;
                      System.Console.WriteLine("SUB ITEM SELECTED = " + li.SubItems[subItemSelected].Text);
                      subItemText = li.SubItems[subItemSelected].Text;
                      string TheHeader = this.Columns[subItemSelected].Text;

@@ -35,6 +35,7 @@ public class EditListViewTests
             Application.DoEvents();
 
             ComboBox groups = list.Controls.OfType<ComboBox>().Single();
+            list.DoubleClickAt(350, row.Bounds.Bottom + 100);
             Assert.False(groups.Visible);
             list.DoubleClickAt(350, row.Bounds.Y + 2);
             Assert.True(groups.Visible);
