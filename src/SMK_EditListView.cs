@@ -24,11 +24,11 @@ namespace SendAttachMail
               private ColumnHeader columnHeader3;
               private TextBox editBox = new TextBox();
               private ComboBox cmbBox = new ComboBox();
-              private DataAccessLayer dal1 = new DataAccessLayer();
+              private DataAccessLayer dal = new DataAccessLayer();
 
               public SMK_EditListView()
               {
-                     ArrayList TheGroup = dal1.GetGroup();
+                     ArrayList TheGroup = dal.GetGroup();
                      cmbBox.Items.Clear();
                      foreach (string[] gp in TheGroup)
                             cmbBox.Items.Add(gp[0]);
@@ -76,9 +76,9 @@ namespace SendAttachMail
 
               private void CmbKeyPress(object sender, KeyPressEventArgs e)
               {
-                     // Enter (13) or Escape (27) closes the combo box; the cell has already been
-                     // changed by CmbSelected, so Escape does not undo a choice.
-                     if (e.KeyChar == (char)13 || e.KeyChar == (char)27)
+                     // Enter or Escape closes the combo box; the cell has already been changed by
+                     // CmbSelected, so Escape does not undo a choice.
+                     if (e.KeyChar == (char)Keys.Enter || e.KeyChar == (char)Keys.Escape)
                             cmbBox.Hide();
               }
               private void CmbSelected(object sender, System.EventArgs e)
@@ -87,10 +87,9 @@ namespace SendAttachMail
 
                      if (i >= 0)
                      {
-                            string st = cmbBox.Items[i].ToString();
                             // The cell updates as soon as a selection is made, with li and
                             // subItemSelected left from the last double-click.
-                            li.SubItems[subItemSelected].Text = st;
+                            li.SubItems[subItemSelected].Text = cmbBox.Items[i].ToString();
                      }
               }
 
@@ -105,12 +104,12 @@ namespace SendAttachMail
               /// </summary>
               private void EditOver(object sender, KeyPressEventArgs e)
               {
-                     if (e.KeyChar == (char)13)
+                     if (e.KeyChar == (char)Keys.Enter)
                      {
                             li.SubItems[subItemSelected].Text = editBox.Text;
                             editBox.Hide();
                      }
-                     if (e.KeyChar == (char)27)
+                     if (e.KeyChar == (char)Keys.Escape)
                             editBox.Hide();
 
               }
@@ -125,7 +124,6 @@ namespace SendAttachMail
 
                      // Walks the column widths to find the column under X. With widths 150, 150,
                      // 107, X = 200 gives column 1, spanning 150 to 300.
-                     int X1 = X;
                      int StartX = 0;
                      int EndX = this.Columns[0].Width;
 
@@ -134,7 +132,7 @@ namespace SendAttachMail
 
                             // Strict bounds mean a click exactly on a column border matches no
                             // column.
-                            if (X1 > StartX && X1 < EndX)
+                            if (X > StartX && X < EndX)
                             {
                                    subItemSelected = i;
                                    break;
@@ -145,13 +143,11 @@ namespace SendAttachMail
                      }
                      // li comes from SMKMouseDown and is null over empty space. A double-click
                      // there, on a column border or right of the last column opens nothing.
-                     if (li == null || X1 <= StartX || X1 >= EndX)
+                     if (li == null || X <= StartX || X >= EndX)
                             return;
                      System.Console.WriteLine("SUB ITEM SELECTED = " + li.SubItems[subItemSelected].Text);
                      subItemText = li.SubItems[subItemSelected].Text;
                      string TheHeader = this.Columns[subItemSelected].Text;
-
-                     Rectangle r = new Rectangle(StartX, li.Bounds.Y, (int)EndX, li.Bounds.Bottom);
 
                      // Only the Group column opens an editor; double-clicking Name or Email does
                      // nothing beyond reading the cell.
@@ -171,7 +167,7 @@ namespace SendAttachMail
               {
                      // The group list is reloaded each time the drop-down opens, so groups added
                      // since construction appear.
-                     ArrayList TheGroup = dal1.GetGroup();
+                     ArrayList TheGroup = dal.GetGroup();
                      cmbBox.Items.Clear();
                      foreach (string[] gp in TheGroup)
                             cmbBox.Items.Add(gp[0]);
