@@ -309,12 +309,11 @@ namespace SendAttachMail
        /// </summary>
        public void AddTranCheck(string[] Check,string tagStr)
        {
-           string[] al = Check;
            cmd = new OleDbCommand();
            open();
            cmd.Connection = con;
 
-           foreach(string sr in al )
+           foreach(string ename in Check )
            {
                // The first parameter fills FileTag, the second Ename and the third the LIKE
                // filter; order matters.
@@ -322,8 +321,8 @@ namespace SendAttachMail
                @" select ?,?,Email from Contacts where Fname like ?";
                cmd.Parameters.Clear();
                cmd.Parameters.AddWithValue("?", tagStr);
-               cmd.Parameters.AddWithValue("?", sr);
-               cmd.Parameters.AddWithValue("?", sr);
+               cmd.Parameters.AddWithValue("?", ename);
+               cmd.Parameters.AddWithValue("?", ename);
                cmd.ExecuteNonQuery(); 
 
            }
@@ -368,13 +367,13 @@ namespace SendAttachMail
            cmd = new OleDbCommand();
            open();
            cmd.Connection = con;
-          foreach(string ss in tagStr)
+          foreach(string ename in tagStr)
            {
                // Deletes only the listed names for one file tag; parameters are cleared per
                // iteration so positions stay two.
                cmd.CommandText = "delete from TransMails where Ename like ? and FileTag like ?";
                cmd.Parameters.Clear();
-               cmd.Parameters.AddWithValue("?", ss);
+               cmd.Parameters.AddWithValue("?", ename);
                cmd.Parameters.AddWithValue("?", tagStrNew);
            cmd.ExecuteNonQuery();
 
@@ -450,7 +449,6 @@ namespace SendAttachMail
            cmd.CommandText = "select SizeL from LimitingSize";
            reader = cmd.ExecuteReader();
 
-           ArrayList arr = new ArrayList();
            while (reader.Read())
            {
               size2return = (double) reader["SizeL"];
@@ -511,15 +509,15 @@ namespace SendAttachMail
             reader = cmd.ExecuteReader(); 
            // If rows were added between the two queries, k could exceed the array length and
            // throw.
-           string[] strre=new string[Count2Reader]  ;
+           string[] enames=new string[Count2Reader]  ;
            while (reader.Read())
            {
-               strre [k]= reader["Ename"].ToString();
+               enames [k]= reader["Ename"].ToString();
                k++;
            }
            close();
            reader.Close();
-           return strre ;
+           return enames ;
        }
 
 
@@ -534,16 +532,16 @@ namespace SendAttachMail
            cmd.Connection = con;
            cmd.CommandText = "select Email from TransMails group by Email";
            reader = cmd.ExecuteReader();
-           string[] strre = new string[Count2Reader]; 
+           string[] emails = new string[Count2Reader]; 
            while (reader.Read())
            {
-              strre [k] = reader["Email"].ToString();
+              emails [k] = reader["Email"].ToString();
                k++; 
            }
 
           close();
           reader.Close();
-          return strre;
+          return emails;
           }
 
        public int CountReader(string sql)
@@ -643,13 +641,13 @@ namespace SendAttachMail
 
 
        }
-       public ArrayList GroupSelect(string GropS)
+       public ArrayList GroupSelect(string GroupName)
        {
            open();
            cmd = new OleDbCommand();
            cmd.Connection = con;
            cmd.CommandText = @"select fldid from Grouptbl where groupName like ?";
-           cmd.Parameters.AddWithValue("?", GropS);
+           cmd.Parameters.AddWithValue("?", GroupName);
            // Throws when no group name matches, as in GetGroupID.
            int groupid = (int)cmd.ExecuteScalar();
            close(); 
